@@ -1,0 +1,28 @@
+using Zenrovex.MobileGames.SlidingLib.Abstract;
+using Zenrovex.MobileGames.SlidingLib.Box;
+using Microsoft.Xna.Framework;
+
+namespace Zenrovex.MobileGames.SlidingLib.Board
+{
+    /// <summary>
+    /// Board whose tiles are NumberBox objects labelled with their order number.
+    /// </summary>
+    public class NumberedGameBoard : AbstractGameBoard
+    {
+        public NumberedGameBoard(int noOfRows, int noOfCols, int width, int height)
+            : base(noOfRows, noOfCols, width, height)
+        {
+        }
+
+        /// <summary>
+        /// Despite their names, the first two arguments are pixel offsets within the board, not
+        /// counts.
+        /// </summary>
+        public override AbstractBox CreateBox(int noOfRows, int noOfCols, int counter)
+        {
+            AbstractBox abNumberedBox = new NumberBox(noOfRows + Left, noOfCols + Top, this.boxWidth, this.boxHeight);
+            abNumberedBox.Text = counter.ToString();
+            return abNumberedBox;
+        }
+    }
+}
