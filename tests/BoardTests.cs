@@ -109,6 +109,18 @@ namespace Zenrovex.MobileGames.SlidingLib.Tests
         }
 
         [Fact]
+        public void NewGameLaysOutRowsAndColsSetAfterCreation()
+        {
+            AbstractGameBoard board = Create(GameEnum.Easy);
+            board.Rows = 5;
+            board.Cols = 3;
+            board.NewGame();
+
+            Assert.Equal((160, 128), (board.BoxWidth, board.BoxHeight));
+            Assert.Equal(14, Tiles(board).Count);
+        }
+
+        [Fact]
         public void PerformSwapMovesOnlyATileNextToTheEmptySlot()
         {
             // Easy: 240 by 160 tiles, 1 to 4 down the left column, the empty slot at (240, 480).

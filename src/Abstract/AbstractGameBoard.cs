@@ -138,13 +138,13 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
         public int Cols
         {
             get { return this.noOfCols; }
-            set { this.noOfCols = value; }
+            set { this.noOfCols = value; this.CalculateBoxWidthAndHeight(); }
         }
 
         public int Rows
         {
             get { return this.noOfRows; }
-            set { this.noOfRows = value; }
+            set { this.noOfRows = value; this.CalculateBoxWidthAndHeight(); }
         }
 
         public Zenrovex.MobileGames.SlidingLib.Enum.MusicState MusicState

@@ -99,11 +99,13 @@ namespace Zenrovex.MobileGames.SlidingLib.Common
         }
 
         /// <summary>
-        /// This returns only a fill colour, drawn from the same list as GetNextAppearnace.
+        /// This returns only a fill colour, drawn from the fills of GetNextAppearnace whose font
+        /// colour is white.
         /// </summary>
         public Color GetNextColorForWhiteFont()
         {
-            return colors[random.Next(colors.Count)];
+            List<Color> whiteFontColors = colors.Where((color, position) => fontColors[position] == Color.White).ToList();
+            return whiteFontColors[random.Next(whiteFontColors.Count)];
         }
 
         public static Texture2D ImageStreamToTexture2D(GraphicsDevice GraphicsDevice, Stream imageStream)
