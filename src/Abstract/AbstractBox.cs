@@ -166,10 +166,10 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
         /// </summary>
         private void SwapInSameColumn(AbstractBox emptyBox)
         {
-            float tempX = this.Position.Y;
+            float tempY = this.Position.Y;
             this.position.Y = emptyBox.Position.Y;
 
-            emptyBox.position.Y = tempX;
+            emptyBox.position.Y = tempY;
         }
         private void SwapInSameRow(AbstractBox emptyBox)
         {

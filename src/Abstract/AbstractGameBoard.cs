@@ -373,7 +373,7 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
         {
             for (int counter = 0; counter < 1000; counter++)
             {
-                AbstractBox abBoxObject = this.GetRandomButtonNearEmptyBox();
+                AbstractBox abBoxObject = this.GetRandomBoxNearEmptyBox();
 
                 if (abBoxObject != null)
                 {
@@ -382,10 +382,10 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
             }
         }
 
-        private AbstractBox GetRandomButtonNearEmptyBox()
+        private AbstractBox GetRandomBoxNearEmptyBox()
         {
-            IList<AbstractBox> swapbaleBoxList = this.GetSwapableBoxes();
-            return swapbaleBoxList[random.Next(swapbaleBoxList.Count)];
+            IList<AbstractBox> swapableBoxList = this.GetSwapableBoxes();
+            return swapableBoxList[random.Next(swapableBoxList.Count)];
         }
 
         private IList<AbstractBox> GetSwapableBoxes()

@@ -14,13 +14,9 @@ namespace Zenrovex.MobileGames.SlidingLib.Board
         {
         }
 
-        /// <summary>
-        /// Despite their names, the first two arguments are pixel offsets within the board, not
-        /// counts.
-        /// </summary>
-        public override AbstractBox CreateBox(int noOfRows, int noOfCols, int counter)
+        public override AbstractBox CreateBox(int x, int y, int counter)
         {
-            AbstractBox abNumberedBox = new NumberBox(noOfRows + Left, noOfCols + Top, this.boxWidth, this.boxHeight);
+            AbstractBox abNumberedBox = new NumberBox(x + Left, y + Top, this.boxWidth, this.boxHeight);
             abNumberedBox.Text = counter.ToString();
             return abNumberedBox;
         }

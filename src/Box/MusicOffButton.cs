@@ -55,13 +55,13 @@ namespace Zenrovex.MobileGames.SlidingLib.Box
         {
             spriteBatch.Begin();
             // Find the center of the string
-            var textSize = spriteFont.MeasureString(text) / 2;
+            var origin = spriteFont.MeasureString(text) / 2;
             // The centre of the box. For example, a box at (10, 20) of size 100 by 50 gives (60,
             // 45).
-            Vector2 FontOrigin = new Vector2(position.X + (width / 2), position.Y + (height / 2));
+            Vector2 fontPosition = new Vector2(position.X + (width / 2), position.Y + (height / 2));
 
             // Draw the string
-            spriteBatch.DrawString(spriteFont, text, FontOrigin, Color.White, 0, textSize, 1.0f, SpriteEffects.None, 0.5f);
+            spriteBatch.DrawString(spriteFont, text, fontPosition, Color.White, 0, origin, 1.0f, SpriteEffects.None, 0.5f);
             spriteBatch.End();
         }
         #endregion
