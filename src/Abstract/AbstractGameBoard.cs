@@ -4,6 +4,7 @@ using System.Linq;
 using Zenrovex.MobileGames.SlidingLib.Abstract;
 using Zenrovex.MobileGames.SlidingLib.Box;
 using Zenrovex.MobileGames.SlidingLib.Common;
+using Zenrovex.MobileGames.SlidingLib.Enum;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
@@ -47,9 +48,9 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
 
         protected Rectangle clientBounds;
 
-        protected System.Collections.Generic.List<Texture2D> imageTextures = new List<Texture2D>();
+        protected List<Texture2D> imageTextures = new List<Texture2D>();
 
-        protected Zenrovex.MobileGames.SlidingLib.Enum.MusicState musicState;
+        protected MusicState musicState;
 
         protected AbstractBox resetButton;
 
@@ -123,7 +124,7 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
             }
         }
 
-        public System.Collections.Generic.List<Texture2D> ImageTextures
+        public List<Texture2D> ImageTextures
         {
             get
             {
@@ -147,7 +148,7 @@ namespace Zenrovex.MobileGames.SlidingLib.Abstract
             set { this.noOfRows = value; this.CalculateBoxWidthAndHeight(); }
         }
 
-        public Zenrovex.MobileGames.SlidingLib.Enum.MusicState MusicState
+        public MusicState MusicState
         {
             get { return this.musicState; }
             set { this.musicState = value; }

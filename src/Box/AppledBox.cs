@@ -22,7 +22,6 @@ namespace Zenrovex.MobileGames.SlidingLib.Box
         public override void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-            Rectangle rectangle = new Rectangle(0, 0, width, height);
 
             // The asset name comes from the text, so text "5" loads "apple.5". The load runs
             // before the texture2d check, so the asset must exist in content even when a texture2d

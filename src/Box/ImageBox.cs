@@ -22,7 +22,6 @@ namespace Zenrovex.MobileGames.SlidingLib.Box
         public override void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-            Rectangle rectangle = new Rectangle(0, 0, width, height);
 
             // The asset name comes from the text, so "7" loads "apple.7". It loads before the
             // texture2d check, so that asset must exist even when texture2d is set.

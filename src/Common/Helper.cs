@@ -108,10 +108,9 @@ namespace Zenrovex.MobileGames.SlidingLib.Common
             return whiteFontColors[random.Next(whiteFontColors.Count)];
         }
 
-        public static Texture2D ImageStreamToTexture2D(GraphicsDevice GraphicsDevice, Stream imageStream)
+        public static Texture2D ImageStreamToTexture2D(GraphicsDevice graphicsDevice, Stream imageStream)
         {
-            Texture2D myTexture = Texture2D.FromStream(GraphicsDevice, imageStream);
-            return myTexture;
+            return Texture2D.FromStream(graphicsDevice, imageStream);
         }
 
 

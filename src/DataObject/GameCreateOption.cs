@@ -17,7 +17,7 @@ namespace Zenrovex.MobileGames.SlidingLib.DataObject
 
         public Stream SourceImageStream { get; set; }
 
-        public Microsoft.Xna.Framework.Graphics.GraphicsDevice GraphicsDevice { get; set; }
+        public GraphicsDevice GraphicsDevice { get; set; }
 
         public ContentManager Content { get; set; }
 

@@ -33,8 +33,6 @@ namespace Zenrovex.MobileGames.SlidingLib.Factory
         )
         {
             AbstractGameBoard abstractGameBoard = null;
-            int squareRows = 0;
-            int squareColumns = 0;
             switch (level)
             {
                 // Both picture levels share a fixed 4 by 2 grid. The image is cut into tiles of
@@ -51,7 +49,7 @@ namespace Zenrovex.MobileGames.SlidingLib.Factory
                             abstractGameBoard.SourceImageTexture = Helper.ImageStreamToTexture2D(graphicsDevice, stream);
                             // Splitting must run after construction, because the tile size comes
                             // from the board's width and height.
-                            abstractGameBoard.ImageTextures = Helper.Split(abstractGameBoard.SourceImageTexture, abstractGameBoard.BoxWidth, abstractGameBoard.BoxHeight, out squareRows, out squareColumns).ToList();
+                            abstractGameBoard.ImageTextures = Helper.Split(abstractGameBoard.SourceImageTexture, abstractGameBoard.BoxWidth, abstractGameBoard.BoxHeight, out _, out _).ToList();
                         }
                         break;
                     }
