@@ -37,7 +37,7 @@ namespace Zenrovex.MobileGames.SlidingLib.Factory
             {
                 // Both picture levels share a fixed 4 by 2 grid. The image is cut into tiles of
                 // BoxWidth by BoxHeight, already computed from the actual size; for example
-                // 480x800 gives 400x120 tiles.
+                // 480x800 gives 240x200 tiles.
                 case GameEnum.ForKidApple:
                 case GameEnum.Picture:
                     {
